@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CoreLib.EEProm;
+using QSoft;
 using QSoft.QDB3;
 
 namespace NorleNor.MyUserControls

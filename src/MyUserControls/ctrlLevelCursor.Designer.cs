@@ -22,7 +22,7 @@ namespace NorleNor.MyUserControls
 
         private void InitializeComponent()
         {
-            this.qTrackBar = new Xtream.MyUserControls.QTrackBar();
+            this.qTrackBar = new NorleNor.MyUserControls.QTrackBar();
             this.lblLevelName = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -61,7 +61,7 @@ namespace NorleNor.MyUserControls
             this.PerformLayout();
         }
 
-        private Xtream.MyUserControls.QTrackBar qTrackBar;
+        private NorleNor.MyUserControls.QTrackBar qTrackBar;
         public System.Windows.Forms.Label lblLevelName;
     }
 }

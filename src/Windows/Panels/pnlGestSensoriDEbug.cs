@@ -11,6 +11,7 @@ using CoreLib.Connections;
 using QSoft.QDB3;
 using NorleNor.Class;
 using NorleNor.MyUserControls;
+using MainForm = NorleNor.Windows.ActiveForm;
 
 namespace NorleNor.Windows.Panels
 {

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-using NorleNor.General;
 using NorleNor.Class;
 using QSoft.QDB3;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NorleNor.Class;
-using NorleNor.General;
 
 namespace NorleNor.Windows.Panels {
     /// <summary>
