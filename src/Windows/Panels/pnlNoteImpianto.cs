@@ -83,8 +83,10 @@ public class pnlNoteImpianto : UserControl {
                     QParam queryparam = new QParam();
                     queryparam.Add("codiceCliente", NorlenorClass.mainP.CodiceCliente);
                     queryparam.Add("img_data", strB64);
+                    queryparam.Add("note", txtNoteMap.Text);
 
-                    // Deleting before inserting keeps at most one picture row per customer.
+                    // Deleting before inserting keeps at most one picture row per customer; the notes go
+                    // into the new row too.
                     myDB.ExecuteQuery("delete from norlenor_mappe_img where codiceCliente=@codiceCliente", queryparam);
                     myDB.Insert("norlenor_mappe_img", queryparam);
                     pctMap.Image = I;
