@@ -134,7 +134,7 @@ namespace NorleNor {
                     param.Add("codiceCliente", mainP.CodiceCliente);
                     param.Add("codice_accesso", curr_codice_accesso);
                     param.Add("codice_programmazione", curr_codice_programmazione);
-                    if (!qdb.Insert("norlenor_auth", param)) qdb.Update("norlenor_auth", param, "where codiceCliente=@codicecliente");
+                    if (!qdb.Insert("norlenor_auth", param)) qdb.Update("norlenor_auth", param, "where codiceCliente=@codiceCliente");
                 }
             }
             else {
