@@ -20,7 +20,8 @@ namespace HPWIN
         public Host(int codiceCliente, string databaseFile)
         {
             Text = "HPWIN";
-            ClientSize = new Size(800, 650);
+            // wide enough for the panels once Mono has scaled them to its own font
+            ClientSize = new Size(1200, 760);
             QDB.DatabaseFile = databaseFile;
             using (QDB db = new QDB())
                 db.ExecuteQuery("create table if not exists log_eeprom_centrali (CodiceCliente INTEGER, CodiceCentrale INTEGER, EEprom TEXT, TimestampSincronizzazione VARCHAR(14))");
