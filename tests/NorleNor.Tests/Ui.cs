@@ -153,8 +153,6 @@ namespace NorleNor.Tests
             return l;
         }
 
-        public bool Done { get { return answers.Count == 0; } }
-
         public void Dispose() { timer.Stop(); timer.Dispose(); }
     }
 }
