@@ -129,12 +129,15 @@ namespace CoreLib.Connections.ProtocolloA4
 
         AlarmUnit Unit { get { return pa4.conn.Unit; } }
 
+        /// <summary>Whether the session is open and gave the unit's codes.</summary>
+        bool Ready { get { return Conn.connected && Conn.authenticated; } }
+
         /// <summary>The addressed sensor, or null where the session may not ask or the slot is empty.</summary>
         Sensor Target
         {
             get
             {
-                if (!Conn.connected || !Conn.authenticated || numeroSensore >= 32) return null;
+                if (!Ready || numeroSensore >= 32) return null;
                 return Unit.GetLine(Conn.satellite)[numeroSensore];
             }
         }
@@ -154,7 +157,7 @@ namespace CoreLib.Connections.ProtocolloA4
             lock (Unit)
             {
                 Conn.satellite = satellite;
-                Sensor[] line = Conn.connected && Conn.authenticated ? Unit.GetLine(satellite) : new Sensor[32];
+                Sensor[] line = Ready ? Unit.GetLine(satellite) : new Sensor[32];
                 for (int i = 0; i < r.Length; i++) r[i] = line[i] == null ? -1 : line[i].Tipo;
             }
             return r;
@@ -162,7 +165,7 @@ namespace CoreLib.Connections.ProtocolloA4
 
         public HpRet GetCurrent()
         {
-            lock (Unit) return Conn.connected && Conn.authenticated ? HpRet.GetData(Encoding.UTF8.GetBytes(Unit.Assorbimento)) : new HpRet();
+            lock (Unit) return Ready ? HpRet.GetData(Encoding.UTF8.GetBytes(Unit.Assorbimento)) : new HpRet();
         }
 
         /// <summary>The sensor's type, readings, alarm outputs and clock, a packet each.</summary>
@@ -258,7 +261,8 @@ namespace CoreLib.Connections.ProtocolloA4
             temperature = tpoint = powersupply = null;
             lock (Unit)
             {
-                Evento e = Target == null ? null : Target.Eventi.Find(x => x.Numero == n);
+                Sensor s = Target;
+                Evento e = s == null ? null : s.Eventi.Find(x => x.Numero == n);
                 if (e == null) return null;
                 temperature = HpRet.GetData(Encoding.UTF8.GetBytes(e.Temperatura));
                 tpoint = HpRet.GetData(Encoding.UTF8.GetBytes(e.TestPoint));
@@ -285,7 +289,8 @@ namespace CoreLib.Connections.ProtocolloA4
         {
             lock (Unit)
             {
-                Campione c = Target == null ? null : Target.Libreria.Find(x => x.Numero == n);
+                Sensor s = Target;
+                Campione c = s == null ? null : s.Libreria.Find(x => x.Numero == n);
                 return c == null ? null : Values(c.Valori);
             }
         }
