@@ -199,6 +199,7 @@ namespace NorleNor.Class
                 QSoft.QDB3.QParam qp = new QSoft.QDB3.QParam();
                 foreach (string tipo_parametro in ht_parametri.Keys)
                 {
+                    qp.Clear();
                     qp.Add("codicecliente", this.codicecliente);
                     qp.Add("ts_inizio_registrazione", this.ts_inizio_registrazione);
                     qp.Add("tipo_parametro", tipo_parametro);

@@ -69,6 +69,9 @@ namespace NorleNor.Tests
                 Assert.True(Ui.Get<Label>(panel, "pctOc2").Visible);
                 Assert.False(Ui.Get<Label>(panel, "pctOc3").Visible);
                 Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Ui.Get<Label>(panel, "pctOc2").Image).GetPixel(8, 8).ToArgb());
+                // an unset clock (day and month 0) keeps the time read before
+                Ui.Call(panel, "onData", new CoreLib.Connections.ProtocolloA4.PacchettoA4(CoreLib.Connections.ProtocolloA4.PacchettoA4.CmdCode.NorleNor_GetDateTime, 192, new byte[5]));
+                Ui.Pump(200);
                 Assert.Equal(app.Unit.GetLine(0)[0].Orologio.ToString("dd/MM/yyyy HH:mm"), Ui.Get<ToolStripStatusLabel>(panel, "toolStripStatusLabelDateTime").Text);
 
                 pnlShowWave wave = Ui.Get<pnlShowWave>(panel, "pnlShowWave");
@@ -78,12 +81,18 @@ namespace NorleNor.Tests
                 Assert.True(Ui.Get<CheckBox>(wave, "chkS3").Visible);
                 Assert.Equal("segnale barriera", Ui.Get<ToolTip>(wave, "toolTipSerie").GetToolTip(Ui.Get<CheckBox>(wave, "chkS0")));
 
+                Assert.True(Ui.WaitFor(() => data.GetItemCount() > 60));
                 Ui.Get<Button>(panel, "btnDisconnect").PerformClick();
                 Assert.True(Ui.WaitFor(() => !Ui.Get<BackgroundWorker>(panel, "bw_refresh_graph").IsBusy));
                 Ui.Pump(200);
                 Assert.True(Ui.Get<Button>(panel, "btnConnect").Enabled);
                 Assert.Empty(Ui.Get<FlowLayoutPanel>(panel, "flowPLevel").Controls);
                 Assert.Equal("<non collegato>", Ui.Get<ToolStripStatusLabel>(panel, "toolStripStatusLabelDateTime").Text);
+
+                // a chart narrower than one grid column is left as it was
+                wave.Width = 40;
+                Assert.True(Ui.Get<PictureBox>(wave, "pctBox").Width < 50);
+                wave.SetData(data);
             }
         }
 

@@ -107,7 +107,7 @@ namespace NorleNor.Tests
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             string png = Path.Combine(folder, "mappa.bmp"), text = Path.Combine(folder, "testo.jpg");
-            using (Bitmap b = new Bitmap(40, 30)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Blue); b.Save(png, ImageFormat.Bmp); }
+            using (Bitmap b = new Bitmap(300, 200)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Blue); b.Save(png, ImageFormat.Bmp); }
             File.WriteAllText(text, "no picture");
             using (App app = new App())
             {
@@ -127,7 +127,7 @@ namespace NorleNor.Tests
                 panel = app.Panel<pnlNoteImpianto>();
                 Assert.Equal("cancello nord", Ui.Get<TextBox>(panel, "txtNoteMap").Text);
                 PictureBox pct = Ui.Get<PictureBox>(panel, "pctMap");
-                Assert.Equal(new Size(40, 30), pct.Image.Size);
+                Assert.Equal(new Size(300, 200), pct.Image.Size);
                 Ui.Db(db =>
                 {
                     db.SetQuery("select img_data from norlenor_mappe_img");
@@ -138,6 +138,7 @@ namespace NorleNor.Tests
                 Ui.Call(panel, "pctMap_Click", pct, EventArgs.Empty);
                 Form full = Ui.OpenForm(typeof(FrmShowImageMap));
                 Assert.Same(pct.Image, Ui.Get<PictureBox>(full, "pctImg").Image);
+                Assert.Equal(pct.Image.Size, full.ClientSize);
                 full.Close();
             }
         }

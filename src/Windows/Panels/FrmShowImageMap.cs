@@ -21,8 +21,7 @@ namespace NorleNor.Windows.Panels
 			// Images up to 1024x768 are shown at their own size; larger ones get a fixed 1024x768
 			// window and are stretched, so 2048x768 is squeezed to half width.
 			if (img.Width <= 1024 && img.Height <= 768) {
-				this.Width = img.Width;
-				this.Height = img.Height;
+				this.ClientSize = img.Size;
 			} else {
 				this.Width = 1024;
 				this.Height = 768;

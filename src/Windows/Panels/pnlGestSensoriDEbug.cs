@@ -603,9 +603,13 @@ namespace NorleNor.Windows.Panels
                     if (data.Length >= 5)
                     {
                         // The bytes are hour, minute, day, month and years since 2000. Seconds are
-                        // not sent and are set to 0. Out-of-range bytes make the DateTime
-                        // constructor throw.
-                        date_time_barriera = new DateTime(2000 + data[4], data[3], data[2], data[0], data[1], 0);
+                        // not sent and are set to 0. Out-of-range bytes, as from an unset clock, are
+                        // skipped like a short packet.
+                        try
+                        {
+                            date_time_barriera = new DateTime(2000 + data[4], data[3], data[2], data[0], data[1], 0);
+                        }
+                        catch (ArgumentOutOfRangeException) { }
                     }
                     break;
 

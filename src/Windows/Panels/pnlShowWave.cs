@@ -199,7 +199,7 @@ namespace NorleNor.Windows.Panels {
             int nCampioniPerSchermo = nLineePerSchermo * osc.msXUnit;
 
             // A panel narrower than the grid leaves both the image and the scrollbar untouched.
-            if (nCampioniPerSchermo == 0) {
+            if (nCampioniPerSchermo <= 0) {
                 return;
             }
 
