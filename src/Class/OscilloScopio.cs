@@ -84,7 +84,7 @@ namespace NorleNor.Class
 
             Graphics g = Graphics.FromImage(this.img);
             
-            g.FillRectangle(new SolidBrush(backGround_color), new Rectangle(0, 0, this.img.Width, this.img.Height));
+            using (SolidBrush b = new SolidBrush(backGround_color)) g.FillRectangle(b, new Rectangle(0, 0, this.img.Width, this.img.Height));
 
             for (int x = 0; x < img.Width; x +=this.unitWpixel)
             {

@@ -364,9 +364,9 @@ namespace NorleNor.Class
                 }
 
                 data_len = x_len;
-            }
 
-            return this.start_graph;
+                return this.start_graph;
+            }
         }
 
     }

@@ -79,9 +79,12 @@ namespace NorleNor.MyUserControls
             }
             else
             {
-                // An in-range value equal to the slider leaves the colour unchanged.
+                // An in-range value equal to the slider, as written back by trackBar_Scroll, clears
+                // the error colour.
                 if (new_value < this.trackBar.Minimum || new_value > this.trackBar.Maximum)
                     this.txtVal.BackColor = System.Drawing.Color.LightSalmon;
+                else
+                    this.txtVal.BackColor = System.Drawing.Color.White;
             }
             
         }

@@ -134,11 +134,11 @@ namespace NorleNor.Windows
                 // carico nella variabile di capture se questo èla data più recente ed il tipo è di capture
                 if ((codice_centrale > 0) &&
                         (EEprom.Length > 0) && (timestamp2.CompareTo(timestamp) > 0)){
-                    // Xtream is cleared before the capture string is parsed, so if parsing fails
-                    // both stay null and CurrentPID keeps the value set from Xtream.
-                    last_xtream_sync_eeprom = null;
+                    // Xtream is cleared only once the capture string is parsed, so if parsing
+                    // fails the Xtream configuration and its PID stay.
                     Bik3EEprom be = Bik3Class.GetEEpromCapture(codice_centrale);
                     if (be.FromBase64String(EEprom)) {
+                        last_xtream_sync_eeprom = null;
                         last_capture_sync_eeprom = be;
                         NorlenorClass.mainP.CurrentPID = BITMAP8.GetAsciiString(be.avs_manager_pid);
                     }
@@ -286,6 +286,7 @@ namespace NorleNor.Windows
             NorlenorClass.mainP.GestoreSkin.ApplyToForm(frmUpg);
             NorlenorClass.mainP.GestoreLingua.TranslateForm(frmUpg, IDCentrale);
             frmUpg.ShowDialog();
+            frmUpg.Dispose();
         }
 
         private void button1_Click(object sender, EventArgs e) {

@@ -101,6 +101,7 @@ namespace NorleNor.Windows
             NorlenorClass.mainP.GestoreSkin.ApplyToForm(f);
             NorlenorClass.mainP.GestoreLingua.TranslateForm(f, 153);
             f.ShowDialog();
+            f.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -46,13 +46,14 @@ namespace NorleNor.Windows.Panels
                 qd.SetQuery(q);
                 foreach (DataRow dr in qd.GetDataTable().Rows)
                 {
-                    // MinValue marks an unknown duration. It stays that way if parsing throws, and
-                    // the duration cell is then left empty.
+                    // MinValue marks an unknown duration. It stays that way if either timestamp
+                    // does not parse, and the duration cell is then left empty.
                     TimeSpan ts = TimeSpan.MinValue;
                     try
                     {
                         DateTime ti = FromDateTimeString20(dr["min_ts"].ToString());
-                        ts = FromDateTimeString20(dr["max_ts"].ToString()).Subtract(ti);
+                        DateTime tf = FromDateTimeString20(dr["max_ts"].ToString());
+                        if (ti != DateTime.MinValue && tf != DateTime.MinValue) ts = tf.Subtract(ti);
                     } catch {}
 
                     string k = dr["ts_inizio"].ToString();

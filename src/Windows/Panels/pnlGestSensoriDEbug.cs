@@ -1163,6 +1163,7 @@ namespace NorleNor.Windows.Panels
 
                     qdb.Insert("norlenor_log_descrizioni", par);
                 }
+                f.Dispose();
 
             }
         }

@@ -54,7 +54,9 @@ public class pnlNoteImpianto : UserControl {
             if (strB64 != "") {
                 try {
                     MemoryStream stream = new MemoryStream(Convert.FromBase64String(strB64));
-                    pctMap.Image = System.Drawing.Image.FromStream(stream);
+                    // The picture is copied, because an Image needs its stream open while it is in use
+                    // and the stream is closed below.
+                    using (System.Drawing.Image I = System.Drawing.Image.FromStream(stream)) pctMap.Image = new Bitmap(I);
                     stream.Close();
                 }
                 catch{}

@@ -79,9 +79,13 @@ namespace NorleNor.Windows.Panels {
                 Graphics G = Graphics.FromImage(B);
                 G.FillEllipse(Costanti.pen_color[i].Brush, new Rectangle(0, 0, B.Width, B.Height));
                 G.Flush();
+                G.Dispose();
 
                 if (ht_chk_serie.ContainsKey(i)) {
                     ht_chk_serie[i].Image = B;
+                }
+                else {
+                    B.Dispose();
                 }
             }
         }
@@ -93,6 +97,8 @@ namespace NorleNor.Windows.Panels {
             // removes all tooltips.
             if (s == current_sensor_type) return;
             current_sensor_type = s;
+            // Tips of the previous type go first, so a series the new type does not describe has none.
+            toolTipSerie.RemoveAll();
 
             switch (s) {
                 case SensorType.OUTSPIDER:

@@ -433,6 +433,7 @@ namespace NorleNor.Windows.Panels
                     dg[dc.numero_colonna, dc.numero_riga].Style.BackColor = dc.colore_cella;
                 }
             }
+            this.dg.ResumeLayout();
         }
         #region CloseMe
 

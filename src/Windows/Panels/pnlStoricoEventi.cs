@@ -274,18 +274,25 @@ namespace NorleNor.Windows.Panels
             StreamReader sr = new StreamReader(".\\data.dat");
             String s;
             // Each line is "nc;value". Lines with fewer than two fields are skipped, and
-            // Convert.ToByte throws on a field that is not a number from 0 to 255.
-            while ((s = sr.ReadLine()) != null)
+            // Convert.ToByte throws on a field that is not a number from 0 to 255; the file is
+            // closed either way.
+            try
             {
-                String[] m = s.Split(';');
-                if (m.Length >= 2)
+                while ((s = sr.ReadLine()) != null)
                 {
-                    VItem vi = new VItem(Convert.ToByte(m[0]));
-                    vi.AddValue(0, (int)GetScaledValue(Convert.ToByte(m[1])));
-                    vd.InsertData(vi);
+                    String[] m = s.Split(';');
+                    if (m.Length >= 2)
+                    {
+                        VItem vi = new VItem(Convert.ToByte(m[0]));
+                        vi.AddValue(0, (int)GetScaledValue(Convert.ToByte(m[1])));
+                        vd.InsertData(vi);
+                    }
                 }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
             
             FrmShowWave fsw = new FrmShowWave("test", vd);
             NorlenorClass.mainP.GestoreLingua.TranslateForm(fsw);
