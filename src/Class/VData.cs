@@ -336,7 +336,7 @@ namespace NorleNor.Class
                     if (this.lst_item[pos_array].ht_serie.ContainsKey(serie))
                         valori.Add(x, this.lst_item[pos_array].ht_serie[serie]);
                     else
-                        valori.Add(x, -999999);
+                        valori.Add(x, VItem.NULL_VALUE);
                 }
             }
             return valori;

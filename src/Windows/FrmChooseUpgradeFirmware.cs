@@ -99,7 +99,7 @@ namespace NorleNor.Windows
             // the start. This form waits until it closes.
             FrmUpdateFirmware f = new FrmUpdateFirmware();
             NorlenorClass.mainP.GestoreSkin.ApplyToForm(f);
-            NorlenorClass.mainP.GestoreLingua.TranslateForm(f, 153);
+            NorlenorClass.mainP.GestoreLingua.TranslateForm(f, Windows.ActiveForm.IDCentrale);
             f.ShowDialog();
             f.Dispose();
         }

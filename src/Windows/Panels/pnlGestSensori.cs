@@ -423,7 +423,7 @@ namespace NorleNor.Windows.Panels
                     if (!just_refreshing)
                         bw_refresh_graph.ReportProgress(0);//refresh dei dati
 
-                    System.Threading.Thread.Sleep(40);
+                    System.Threading.Thread.Sleep(Costanti.PERIODO_CAMPIONI_MS);
                 }
 
                 bw_refresh_graph.ReportProgress(-1);

@@ -231,9 +231,9 @@ namespace NorleNor.Windows.Panels
 		/// </summary>
 		private double GetScaledValue(byte v){
 			// Maps a raw byte 0..255 to millivolts 0..3300; 128 gives about 1656.5, truncated to
-			// 1656 by the caller's int cast. 3.3f widened to double is slightly under 3.3, so 255
-			// truncates to 3299, not 3300.
-			return (v * (double)3.3f / 255)*1000;
+			// 1656 by the caller's int cast. DEFAULT_SCALE (3.3f) widened to double is slightly
+			// under 3.3, so 255 truncates to 3299, not 3300.
+			return (v * (double)Class.Costanti.DEFAULT_SCALE / 255)*1000;
 		}
 		
 		/// <summary>

@@ -51,7 +51,7 @@ namespace NorleNor.Windows.Panels {
         /// Vertical full scale in volts. ShowData rounds it down and adds one tick: 3.3 gives 4 V,
         /// labelled 0.0-4.0 V in 0.5 V steps.
         /// </summary>
-        float scale = 3.3f;
+        float scale = Costanti.DEFAULT_SCALE;
         private OscilloScopio osc;
         private VData vdata;
 
@@ -137,7 +137,7 @@ namespace NorleNor.Windows.Panels {
         }
 
         public void SetData(VData vdata) {
-            SetData(3.3f, vdata);
+            SetData(Costanti.DEFAULT_SCALE, vdata);
         }
 
         public void SetData(float scale, VData vdata){
@@ -190,7 +190,7 @@ namespace NorleNor.Windows.Panels {
 
         void ShowData() {
             if (pctBox == null) return;
-            osc.NULL_INT_VALUE = -999999;
+            osc.NULL_INT_VALUE = VItem.NULL_VALUE;
             osc.ShowLabelUpperLine = true;
             int nTickV = (int)scale + 1;
             osc.unitHpixel = pctBox.Height / (nTickV * 2);
@@ -234,7 +234,7 @@ namespace NorleNor.Windows.Panels {
                 iCursorMv += scrollB.Value * nCampioniPerSchermo;
                 // Each sample counts as 40 ms. Example: column 2 × 25 samples = 50 samples, which
                 // gives "2.00 s".
-                hLabelX.Add(iCursor / osc.unitWpixel, (iCursorMv * 40f / 1000f).ToString("0.00 s"));
+                hLabelX.Add(iCursor / osc.unitWpixel, (iCursorMv * Costanti.PERIODO_CAMPIONI_MS / 1000f).ToString("0.00 s"));
             }
             osc.LabelX = hLabelX;
 

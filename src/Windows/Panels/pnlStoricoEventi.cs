@@ -259,7 +259,7 @@ namespace NorleNor.Windows.Panels
         {
             // Maps a byte linearly onto 0 to about 3300. For example, 0 gives 0 and 128 gives
             // about 1656.5, which callers truncate to 1656.
-            return (double)v * 3.3f / 255 * 1000;
+            return (double)v * Costanti.DEFAULT_SCALE / 255 * 1000;
         }
 
         /// <summary>
