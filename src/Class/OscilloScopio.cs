@@ -49,7 +49,7 @@ namespace NorleNor.Class
         {
             // This is integer division. With height 400 and unitHpixel 50, 400/50/2 = 4, plus 1
             // gives 5, so the zero line sits 250 px above the bottom.
-            zeroUnitY = Convert.ToInt32(this.img.Height / this.unitHpixel / 2)+1;
+            zeroUnitY = this.img.Height / this.unitHpixel / 2 + 1;
         }
 
         public bool ShowLabelUpperLine; 
@@ -277,8 +277,8 @@ namespace NorleNor.Class
         {
             // The casts keep fractional units. Integer division here would snap every point onto a
             // grid line.
-            double newx = ((double)posX / (double)this.msXUnit + this.zeroUnitX) * this.unitWpixel;
-            double newy = ((double)posY / (double)this.mvYUnit + this.zeroUnitY) * this.unitHpixel;
+            double newx = ((double)posX / this.msXUnit + this.zeroUnitX) * this.unitWpixel;
+            double newy = ((double)posY / this.mvYUnit + this.zeroUnitY) * this.unitHpixel;
 
             int x = this.GetX(Convert.ToInt32(newx));
             int y = this.GetY(Convert.ToInt32(newy));

@@ -69,8 +69,8 @@ namespace NorleNor.Windows
                     {
                         Process p = new Process();
                         // rt.exe gets the fixed keyword and then the port, e.g. "XSATHP COM3".
-                        string agrs = "XSATHP " + idUsb;
-                        p.StartInfo = new ProcessStartInfo(path, agrs);
+                        string args = "XSATHP " + idUsb;
+                        p.StartInfo = new ProcessStartInfo(path, args);
                         p.Start();
                     }
                     else

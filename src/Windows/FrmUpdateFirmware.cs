@@ -117,8 +117,8 @@ namespace NorleNor.Windows
                         Process p = new Process();
                         // Arguments are port, zero-based device index and satellite index. For
                         // example COM3, "Dispositivo 5" and "Satellite 2" give "COM3 4 2".
-                        string agrs = idUsb + " " + cmbSensore.SelectedIndex + " " + cmbSatellite.SelectedIndex;
-                        p.StartInfo = new ProcessStartInfo(path, agrs);
+                        string args = idUsb + " " + cmbSensore.SelectedIndex + " " + cmbSatellite.SelectedIndex;
+                        p.StartInfo = new ProcessStartInfo(path, args);
                         p.Start();
                     }
                     else

@@ -163,7 +163,7 @@ namespace NorleNor.Windows.Panels
                 {
                     if (i < MainForm.last_xtream_sync_eeprom.dati_zona.Length)
                     {
-                        int zf = ((CoreLib.EEProm.BITMAP_N)MainForm.last_xtream_sync_eeprom.dati_zona[i].zona_fisica).ToInt();
+                        int zf = MainForm.last_xtream_sync_eeprom.dati_zona[i].zona_fisica.ToInt();
                         // Xtream physical zones start at 68 and take 36 terminals per satellite
                         // for 32 satellites, so the valid range is 68 to 1219. The satellite index
                         // is 0-based and the terminal 1-based: zf 68 gives satellite 0, terminal
@@ -177,7 +177,7 @@ namespace NorleNor.Windows.Panels
                             // check keeps tipo_satelliti from being indexed past its end.
                             if ((num_sat + 1 == NorlenorClass.NumeroSatelliteCorrente) && (num_sat < MainForm.last_xtream_sync_eeprom.tipo_satelliti.Length))
                             {
-                                int tipo_sat = ((CoreLib.EEProm.BITMAP_N)MainForm.last_xtream_sync_eeprom.tipo_satelliti[num_sat]).ToInt();
+                                int tipo_sat = MainForm.last_xtream_sync_eeprom.tipo_satelliti[num_sat].ToInt();
                                 if (numSens == GetNumeroMorsettoLogico(tipo_sat, num_morsetto))
                                     return i;
                             }
@@ -191,7 +191,7 @@ namespace NorleNor.Windows.Panels
                 {
                     if (i < MainForm.last_capture_sync_eeprom.zona.Length)
                     {
-                        int zf = ((CoreLib.EEProm.BITMAP_N)MainForm.last_capture_sync_eeprom.zona[i].zona_fisica).ToInt();
+                        int zf = MainForm.last_capture_sync_eeprom.zona[i].zona_fisica.ToInt();
                         // Capture physical zones start at 32, with 32 terminals per satellite and
                         // a 0-based terminal: zf 32 gives satellite 0, terminal 0, and zf 70 gives
                         // satellite 1, terminal 6. GetNumeroMorsettoLogicoCapture adds 1 so the
@@ -203,7 +203,7 @@ namespace NorleNor.Windows.Panels
 
                             if ((num_sat + 1 == NorlenorClass.NumeroSatelliteCorrente) && (num_sat < MainForm.last_capture_sync_eeprom.tipo_satelliti.Length))
                             {
-                                int tipo_sat = ((CoreLib.EEProm.BITMAP_N)MainForm.last_capture_sync_eeprom.tipo_satelliti[num_sat]).ToInt();
+                                int tipo_sat = MainForm.last_capture_sync_eeprom.tipo_satelliti[num_sat].ToInt();
                                 if (numSens == GetNumeroMorsettoLogicoCapture(tipo_sat, num_morsetto))
                                     return i;
                             }
@@ -484,7 +484,7 @@ namespace NorleNor.Windows.Panels
                         // SetLevel. Negative types are local commands such as the clock set.
                         if ((int)o.tipoOp >= 0)
                         {
-                            Byte op = (Byte)((int)o.tipoOp);
+                            Byte op = (Byte)o.tipoOp;
                             // The cast keeps only the low byte, so negative cursor values are sent
                             // in two's complement. For example, -10 goes out as 246, which matches
                             // the >127 conversion used when the level is read back.
@@ -647,8 +647,7 @@ namespace NorleNor.Windows.Panels
         {
             // Converts a byte to millivolts over the device's full scale. With scale 3.3, a byte
             // of 255 gives 3300 and 128 gives about 1656.5.
-            double d = ((double)v) * scale / 255d * 1000d;
-            return d;
+            return v * scale / 255d * 1000d;
         }
         
 
@@ -690,7 +689,7 @@ namespace NorleNor.Windows.Panels
                     if (level_val > 127) level_val -= 256;
 
                     ctrlLevelCursor cLevelSens = new ctrlLevelCursor(block, -127, 127, level_val, _TL("Sensibilità"));
-                    ((ctrlLevelCursor)cLevelSens).ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
+                    cLevelSens.ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
                     flowPLevel.Controls.Add(cLevelSens);
                     cLevelSens.Show();
                 }
@@ -703,7 +702,7 @@ namespace NorleNor.Windows.Panels
                     if (level_val > 127) level_val -= 256;
 
                     ctrlLevelCursor cLevelSens = new ctrlLevelCursor(block, -127, 127, level_val, _TL("Compensazione"));
-                    ((ctrlLevelCursor)cLevelSens).ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
+                    cLevelSens.ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
                     flowPLevel.Controls.Add(cLevelSens);
                     cLevelSens.Show();
                 }
@@ -716,7 +715,7 @@ namespace NorleNor.Windows.Panels
                     // The valid-signal threshold is unsigned and limited to 15..60. The signed
                     // cursors above use -127..127, and block 10 uses -75..0.
                     ctrlLevelCursor cLevelSens = new ctrlLevelCursor(block, 15, 60, level_val, _TL("Soglia segnale valido"));
-                    ((ctrlLevelCursor)cLevelSens).ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
+                    cLevelSens.ChangeValueEvent += new EventHandler(ctrlL_ChangeValueEvent);
                     flowPLevel.Controls.Add(cLevelSens);
                     cLevelSens.Show();
                 }

@@ -192,8 +192,8 @@ namespace NorleNor.Windows.Panels
                         // A shorter payload leaves the previous bitmaps unchanged.
                         if (data.Length > 1)
                         {
-                            ((BITMAP_N)dti.stato_oc).FromInt(data[0]);
-                            ((BITMAP_N)dti.stato_oc_mask).FromInt(data[1]);
+                            dti.stato_oc.FromInt(data[0]);
+                            dti.stato_oc_mask.FromInt(data[1]);
                         }
                         break;
                     
@@ -215,49 +215,49 @@ namespace NorleNor.Windows.Panels
                 bit6: anomalia lenti
                 bit7: allarme microonda
                 */
-                if (((BITMAP_N)dti.stato_oc).GetAt(1))
+                if (dti.stato_oc.GetAt(1))
                 {
                     dti.str_OC += _TL("All. Tamper\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.LightCoral);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(2))
+                if (dti.stato_oc.GetAt(2))
                 {
                     dti.str_OC += _TL("All. Disqualifica\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.Orange);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(0))
+                if (dti.stato_oc.GetAt(0))
                 {
                     dti.str_OC += _TL("Allarme\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.LightCoral);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(3))
+                if (dti.stato_oc.GetAt(3))
                 {
                     dti.str_OC += _TL("All. ing. Aux\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.LightCoral);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(4))
+                if (dti.stato_oc.GetAt(4))
                 {
                     dti.str_OC += _TL("All. Antimask\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.Orange);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(5))
+                if (dti.stato_oc.GetAt(5))
                 {
                     dti.str_OC += _TL("Batt. bassa\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.LightYellow);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(6))
+                if (dti.stato_oc.GetAt(6))
                 {
                     dti.str_OC += _TL("Anomalia lenti\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, Color.LightYellow);
                 }
 
-                if (((BITMAP_N)dti.stato_oc).GetAt(7))
+                if (dti.stato_oc.GetAt(7))
                 {
                     dti.str_OC += _TL("Allarme microonda\r\n");
                     dti.colore_cella = GetMaxColor(dti.colore_cella, System.Drawing.Color.Orange);
