@@ -130,9 +130,6 @@ namespace NorleNor.Windows.Panels {
                     toolTipSerie.SetToolTip(chkS1, _TL("segnale microonda"));
                     toolTipSerie.SetToolTip(chkS3, _TL("segnale antimascheramento infrarosso"));
                     break;
-                default:
-                    toolTipSerie.RemoveAll();
-                    break;
             }
         }
 
